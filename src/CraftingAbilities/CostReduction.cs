@@ -12,7 +12,7 @@ namespace Synthesis.Recipes.CraftingAbilities
         {
             base.ApplyCraftingAbility(item, synergyUI);
 
-            item.Cost -= amount;
+            item.Cost += amount;
         }
     }
 }

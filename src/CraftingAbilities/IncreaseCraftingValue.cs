@@ -1,5 +1,4 @@
 using Synthesis.Recipes.UI;
-using Toolbox;
 using UnityEngine;
 
 namespace Synthesis.Recipes.CraftingAbilities

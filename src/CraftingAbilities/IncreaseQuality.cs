@@ -1,4 +1,3 @@
-using Assets.Scripts.Recipes.UI;
 using Synthesis.Recipes.UI;
 using UnityEngine;
 

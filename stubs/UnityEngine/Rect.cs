@@ -1,0 +1,22 @@
+// Plain stand-in for Unity's Rect, so that the module runs outside the engine.
+namespace UnityEngine
+{
+    public struct Rect
+    {
+        public float x;
+        public float y;
+        public float width;
+        public float height;
+
+        public Rect(float x, float y, float width, float height)
+        {
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
+        }
+
+        public float xMin { get { return x; } }
+        public float xMax { get { return x + width; } }
+    }
+}
