@@ -24,7 +24,6 @@ namespace Synthesis.Example
             GameData data = new GameData(dataPath);
             SceneManager.AddScene(SceneName, () => new SynthesisScene(data).Build());
             SceneManager.LoadScene(SceneName);
-            Player.Frame();
         }
 
         /// <summary>
@@ -46,9 +45,15 @@ namespace Synthesis.Example
             return done ? Frame() : "No element [" + number + "] to " + verb + ".\n";
         }
 
+        /// <summary>
+        /// Runs a frame, and the first frame of a scene that it loads, and returns the screen.
+        /// </summary>
         public string Frame()
         {
+            GameObject[] roots = SceneManager.GetActiveScene().GetRootGameObjects();
             Player.Frame();
+            if (!roots.SequenceEqual(SceneManager.GetActiveScene().GetRootGameObjects()))
+                Player.Frame();
             StringBuilder screen = new StringBuilder();
             elements.Clear();
             foreach (GameObject root in SceneManager.GetActiveScene().GetRootGameObjects())

@@ -85,6 +85,11 @@ namespace UnityEngine
             return value;
         }
 
+        public override string ToString()
+        {
+            return name + " (" + GetType().FullName + ")";
+        }
+
         internal static void Call(object target, string method)
         {
             for (Type type = target.GetType(); type != null; type = type.BaseType)

@@ -1,5 +1,7 @@
 // Plain stand-in for the Unity player loop, so that the module runs outside the engine.
-// Frame() runs one frame; PressKey, Click, Point and Type are what a player gives the engine.
+// Frame() runs one frame; PressKey, Click, Point and Type are what a player gives the engine:
+// each is taken by the next frame, after the Start of what is new, as the engine's event system does.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +15,7 @@ namespace UnityEngine
     {
         private static List<KeyCode> pressedKeys = new List<KeyCode>();
         private static List<IEnumerator> endOfFrame = new List<IEnumerator>();
+        private static List<Action> input = new List<Action>();
 
         public static void Frame()
         {
@@ -20,17 +23,19 @@ namespace UnityEngine
             pressedKeys = new List<KeyCode>();
             GameObject root = SceneManager.root;
             MonoBehaviour[] behaviours = root == null ? new MonoBehaviour[0] : root.GetComponentsInChildren<MonoBehaviour>();
-            foreach (MonoBehaviour behaviour in behaviours)
+            foreach (MonoBehaviour behaviour in behaviours.Where(Runs))
             {
-                if (behaviour.destroyed || !behaviour.enabled || !behaviour.gameObject.activeInHierarchy)
-                    continue;
                 if (!behaviour.started)
                 {
                     behaviour.started = true;
                     Object.Call(behaviour, "Start");
                 }
-                Object.Call(behaviour, "Update");
             }
+            List<Action> given = input;
+            input = new List<Action>();
+            given.ForEach(action => action());
+            foreach (MonoBehaviour behaviour in behaviours.Where(Runs))
+                Object.Call(behaviour, "Update");
             List<IEnumerator> routines = endOfFrame;
             endOfFrame = new List<IEnumerator>();
             foreach (IEnumerator routine in routines)
@@ -51,9 +56,9 @@ namespace UnityEngine
             if (!target.activeInHierarchy)
                 return false;
             if (button != null && button.enabled)
-                button.onClick.Invoke();
+                input.Add(button.onClick.Invoke);
             else if (toggle != null && toggle.enabled)
-                toggle.isOn = !toggle.isOn || toggle.group != null;
+                input.Add(() => toggle.isOn = !toggle.isOn || toggle.group != null);
             else
                 return false;
             return true;
@@ -64,8 +69,7 @@ namespace UnityEngine
             List<IPointerEnterHandler> handlers = target.components.OfType<IPointerEnterHandler>().ToList();
             if (!target.activeInHierarchy || handlers.Count == 0)
                 return false;
-            foreach (IPointerEnterHandler handler in handlers)
-                handler.OnPointerEnter(new PointerEventData());
+            input.Add(() => handlers.ForEach(handler => handler.OnPointerEnter(new PointerEventData())));
             return true;
         }
 
@@ -74,9 +78,17 @@ namespace UnityEngine
             InputField field = target.GetComponent<InputField>();
             if (field == null || !target.activeInHierarchy)
                 return false;
-            field.Select();
-            field.text = text;
+            input.Add(() =>
+            {
+                field.Select();
+                field.text = text;
+            });
             return true;
+        }
+
+        private static bool Runs(MonoBehaviour behaviour)
+        {
+            return !behaviour.destroyed && behaviour.enabled && behaviour.gameObject.activeInHierarchy;
         }
 
         internal static void Awaken(GameObject target)
