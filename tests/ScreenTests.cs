@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using AdventureParty;
+using Inventory;
 using Synthesis.Example;
 using Xunit;
 
@@ -229,6 +231,7 @@ namespace Synthesis.Tests
             Assert.Contains("The party rests for 3 hours", log.ToString());
             Assert.Equal(3, Regex.Matches(screen, @"FinalResult\s+Item\s+Name: Healing Salve\s+Quality: 48\s+Cost: 10\s+CraftingValue: 2\s+Colors: Red, Blue\s+\[\d+\] Trait: Fire Power\s+\[\d+\] Inherent: Healing").Count);
 
+            Assert.Equal(new[] { "RedHerb", "WaterB", "Gunpowder", "Ore", "Sword", "Salve", "Salve", "Salve" }, InventoryObject.Instance.ItemsInInventory.Select(item => item.name));
             Key("Space");
             Assert.Matches(@"Recipe: Healing Salve\s+Quantity: x3\s+CannotCraftIcon", screen);
             Do("click", "Recipe: Healing Salve");
