@@ -28,13 +28,17 @@ namespace Inventory.UI
         public void SetUI(Item item)
         {
             if (item == null)
-                nameField.text = "";
+            {
+                nameField.text = qualityField.text = costField.text = craftingValueField.text = colorsField.text = "";
+            }
             else
+            {
                 nameField.GetComponent<Localize>().Term = item.NameKey;
-            qualityField.text = item == null ? "" : item.Quality.ToString();
-            costField.text = item == null ? "" : item.ItemCost.ToString();
-            craftingValueField.text = item == null ? "" : item.CraftingValue.ToString();
-            colorsField.text = item == null ? "" : item.CraftingTypes.ToString();
+                qualityField.text = item.Quality.ToString();
+                costField.text = item.ItemCost.ToString();
+                craftingValueField.text = item.CraftingValue.ToString();
+                colorsField.text = item.CraftingTypes.ToString();
+            }
             SetTraits(traitElements, item?.Traits);
             SetTraits(inherentTraitElements, item?.InherentTraits);
         }
