@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -16,6 +17,8 @@ namespace Synthesis.Example
     public class Game
     {
         public const string SceneName = "Synthesis";
+
+        public static string ShippedData { get { return Path.Combine(AppContext.BaseDirectory, "Data", "synthesis.json"); } }
 
         private readonly List<GameObject> elements = new List<GameObject>();
 

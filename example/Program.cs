@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 
 namespace Synthesis.Example
 {
@@ -7,7 +6,7 @@ namespace Synthesis.Example
     {
         public static void Main(string[] args)
         {
-            Game game = new Game(args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "Data", "synthesis.json"));
+            Game game = new Game(args.Length > 0 ? args[0] : Game.ShippedData);
             Console.Write(game.Frame());
             string line;
             while ((line = Console.ReadLine()) != null && line.Trim() != "quit")

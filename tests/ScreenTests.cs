@@ -21,7 +21,12 @@ namespace Synthesis.Tests
         public ScreenTests()
         {
             Console.SetOut(log);
-            game = new Game(Path.Combine(AppContext.BaseDirectory, "Data", "synthesis.json"));
+            Start();
+        }
+
+        private void Start()
+        {
+            game = new Game(Game.ShippedData);
             screen = game.Frame();
         }
 
@@ -100,8 +105,7 @@ namespace Synthesis.Tests
             Do("click", "Ingredient: Clean Water");
             Assert.Contains("CraftingSynergy", screen);
 
-            game = new Game(Path.Combine(AppContext.BaseDirectory, "Data", "synthesis.json"));
-            screen = game.Frame();
+            Start();
             Do("click", "Category: Bombs");
             Do("click", "Recipe: Craft Bomb");
             Do("click", "Toggle: 0/1");
