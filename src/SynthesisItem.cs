@@ -18,6 +18,7 @@ namespace Synthesis.Recipes
         private int craftingValueBonus;
         private Trait inheritedTrait;
         private int bonusItems;
+        private int qualityRemainder;
 
         public Recipe Recipe { get => recipe; set => recipe = value; }
         public int RedAmount { get => redAmount; set => redAmount = value; }
@@ -53,7 +54,7 @@ namespace Synthesis.Recipes
 
         public void CalcOnlyNewItem(Item ingredient)
         {
-            Quality *= Ingredients.Count + FailedIngredients.Count;
+            Quality = Quality * (Ingredients.Count + FailedIngredients.Count) + qualityRemainder;
             Ingredients.Add(ingredient);
 
             Quality += ingredient.Quality;
@@ -62,19 +63,20 @@ namespace Synthesis.Recipes
             YellowAmount += (ingredient.CraftingTypes & Item.CraftingType.Yellow) != 0 ? 1 * ingredient.CraftingValue : 0;
             PurpleAmount += (ingredient.CraftingTypes & Item.CraftingType.Purple) != 0 ? 1 * ingredient.CraftingValue : 0;
 
-            Quality /= Ingredients.Count + FailedIngredients.Count;
+            Quality = Math.DivRem(Quality, Ingredients.Count + FailedIngredients.Count, out qualityRemainder);
         }
 
         public void CalcOnlyNewFailure(Item ingredient)
         {
-            Quality *= Ingredients.Count + FailedIngredients.Count;
+            Quality = Quality * (Ingredients.Count + FailedIngredients.Count) + qualityRemainder;
             FailedIngredients.Add(ingredient);
-            Quality /= Ingredients.Count + FailedIngredients.Count;
+            Quality = Math.DivRem(Quality, Ingredients.Count + FailedIngredients.Count, out qualityRemainder);
         }
 
         public void ClearStats()
         {
             Quality = 0;
+            qualityRemainder = 0;
             RedAmount = 0;
             BlueAmount = 0;
             YellowAmount = 0;

@@ -24,9 +24,15 @@ namespace Synthesis.Tests
             Start();
         }
 
-        private void Start()
+        /// <summary>
+        /// Starts the game on the shipped data, or on a copy of it with one text replaced.
+        /// </summary>
+        private void Start(string shipped = null, string own = null)
         {
-            game = new Game(Game.ShippedData);
+            string data = Game.ShippedData;
+            if (shipped != null)
+                File.WriteAllText(data = Path.GetTempFileName(), File.ReadAllText(Game.ShippedData).Replace(shipped, own));
+            game = new Game(data);
             screen = game.Frame();
         }
 
@@ -111,6 +117,15 @@ namespace Synthesis.Tests
             Do("click", "Toggle: 0/1");
             Assert.Contains("Ingredient: Iron Ore", screen);
             Assert.DoesNotContain("Bronze Sword", screen);
+
+            Start(@"""Fuel"", ""materialType2s""", @"""Fuel, Metal"", ""materialType2s""");
+            Do("click", "Category: Bombs");
+            Do("click", "Recipe: Craft Bomb");
+            Do("click", "Ingredient: Gunpowder");
+            Do("click", "Toggle: 0/1");
+            Do("click", "Ingredient: Gunpowder");
+            Assert.Matches(@"Toggle: 0/2[^$]*Toggle: 0/1", screen);
+            Assert.DoesNotContain("selectedIcon", screen);
         }
 
         [Fact]
@@ -142,6 +157,11 @@ namespace Synthesis.Tests
             Do("click", "Ingredient: Medicinal Herb");
             Do("hover", "Ingredient: Red Herb");
             Assert.Matches(@"Quality: 37\s+Red: 8\s+Blue: 3\s+Yellow: 0\s+Purple: 5\s+InherentTrait\s+Bar 80%\s+Marker\s+Marker\s+Current: 8\s+Next: 10\s+Trait: Healing", screen);
+
+            Start(@"{ ""RequiredCraftingType"": ""Red"", ""ValueThresholds"": [5, 10], ""InherentResults"": [""Heal"", ""GreatHeal""] },", "");
+            Do("click", "Recipe: Healing Salve");
+            Do("hover", "Ingredient: Medicinal Herb");
+            Assert.Matches(@"Purple: 0\s+InherentTrait\s+Bar 38%\s+Marker\s+Marker\s+Current: 3\s+Next: 4\s+Detail", screen);
         }
 
         [Fact]

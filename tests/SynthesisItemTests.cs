@@ -49,6 +49,9 @@ namespace Synthesis.Tests
             Assert.Equal(33, item.Quality);
             Assert.Equal(3, item.RedAmount);
             Assert.Equal(new[] { red }, item.FailedIngredients);
+
+            item.CalcOnlyNewItem(red);
+            Assert.Equal((40 + 61 + 40) / 4, item.Quality);
         }
 
         [Fact]

@@ -32,6 +32,7 @@ namespace Synthesis.Recipes.UI
 
         List<Item> selectedIngredients = new List<Item>();
         Dictionary<int, int> selectedIngredientCategories = new Dictionary<int, int>();
+        Dictionary<Item, int> selectedIngredientCategoryIndices = new Dictionary<Item, int>();
 
         int currentCategoryIndex = -1;
         SynthesisItem synthesisItem = new SynthesisItem();
@@ -153,11 +154,12 @@ namespace Synthesis.Recipes.UI
         {
             if (selectedIngredients.Contains(item.TargetInventoryItem))
             {
+                int categoryIndex = selectedIngredientCategoryIndices[item.TargetInventoryItem];
                 selectedIngredients.Remove(item.TargetInventoryItem);
-                selectedIngredientCategories[currentCategoryIndex]--;
+                selectedIngredientCategories[categoryIndex]--;
                 SynthesisItem.Ingredients.Remove(item.TargetInventoryItem);
                 item.Toggle();
-                toggles[currentCategoryIndex].UpdateText(selectedIngredientCategories[currentCategoryIndex], recipe.Requirements[currentCategoryIndex].Quantity);
+                toggles[categoryIndex].UpdateText(selectedIngredientCategories[categoryIndex], recipe.Requirements[categoryIndex].Quantity);
                 return;
             }
             if (selectedIngredientCategories.ContainsKey(currentCategoryIndex))
@@ -175,6 +177,7 @@ namespace Synthesis.Recipes.UI
             selectedIngredientCategories[currentCategoryIndex]++;
             toggles[currentCategoryIndex].UpdateText(selectedIngredientCategories[currentCategoryIndex], recipe.Requirements[currentCategoryIndex].Quantity);
             selectedIngredients.Add(item.TargetInventoryItem);
+            selectedIngredientCategoryIndices[item.TargetInventoryItem] = currentCategoryIndex;
             SynthesisItem.Ingredients.Add(item.TargetInventoryItem);
             int total = 0;
             foreach(Recipe.RequirementPair requirement in recipe.Requirements)
