@@ -114,9 +114,9 @@ namespace Synthesis.Recipes.UI
                 for (int i = 0; i < recipe.ItemsProduced + currentItem.BonusItems; ++i)
                 {
                     GameObject GO = Instantiate(completedItemUIPrefab, transform.parent);
-                    Item boopsItem = currentItem.MakeAResultItem(CurrentTraits);
-                    GO.GetComponent<FinalResultUI>().SetUI(boopsItem);
-                    Inventory.InventoryObject.Instance.ItemsInInventory.Add(boopsItem);
+                    Item resultItem = currentItem.MakeAResultItem(CurrentTraits);
+                    GO.GetComponent<FinalResultUI>().SetUI(resultItem);
+                    Inventory.InventoryObject.Instance.ItemsInInventory.Add(resultItem);
                 }
                 
                 Destroy(this);
