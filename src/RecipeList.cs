@@ -15,18 +15,18 @@ namespace Synthesis.Recipes
         public List<Recipe> GetRecipes(bool sorted = false)
         {
             List<Recipe> toReturn = new List<Recipe>();
-            foreach (ScriptableObject item in recipes)
+            foreach (ScriptableObject entry in recipes)
             {
-                Recipe temp = item as Recipe;
-                RecipeList tempList = item as RecipeList;
+                Recipe recipe = entry as Recipe;
+                RecipeList recipeList = entry as RecipeList;
 
-                if (temp != null)
+                if (recipe != null)
                 {
-                    toReturn.Add(temp);
+                    toReturn.Add(recipe);
                 }
-                else if (tempList != null)
+                else if (recipeList != null)
                 {
-                    toReturn.AddRange(tempList.GetRecipes());
+                    toReturn.AddRange(recipeList.GetRecipes());
                 }
             }
 
@@ -52,17 +52,17 @@ namespace Synthesis.Recipes
         {
             for (int j = 0; j < recipes.Count; j++)
             {
-                RecipeList tempList = recipes[j] as RecipeList;
-                Recipe tempRecipe = recipes[j] as Recipe;
+                RecipeList recipeList = recipes[j] as RecipeList;
+                Recipe recipe = recipes[j] as Recipe;
 
-                if (tempList != null && tempList.GetItemIndexFromItem(item) != -1)
+                if (recipeList != null && recipeList.GetItemIndexFromItem(item) != -1)
                 {
-                    return tempList.GetItemIndexFromItem(item);
+                    return recipeList.GetItemIndexFromItem(item);
                 }
 
-                else if (tempRecipe != null && tempRecipe.ResultingItem != null && tempRecipe.ResultingItem.NameKey == item.NameKey)
+                else if (recipe != null && recipe.ResultingItem != null && recipe.ResultingItem.NameKey == item.NameKey)
                 {
-                    return tempRecipe.SerializationId;
+                    return recipe.SerializationId;
                 }
             }
             return -1;
@@ -70,15 +70,15 @@ namespace Synthesis.Recipes
 
         public Recipe GetRecipeFromIndex(int itemIndex)
         {
-            foreach (ScriptableObject recipe in recipes)
+            foreach (ScriptableObject entry in recipes)
             {
-                RecipeList recipeList = recipe as RecipeList;
-                Recipe recipe1 = recipe as Recipe;
+                RecipeList recipeList = entry as RecipeList;
+                Recipe recipe = entry as Recipe;
 
-                if (recipe1 != null)
+                if (recipe != null)
                 {
-                    if(itemIndex == recipe1.SerializationId)
-                        return recipe1;
+                    if(itemIndex == recipe.SerializationId)
+                        return recipe;
                 }
                 else if (recipeList != null)
                 {
