@@ -43,10 +43,10 @@ namespace Synthesis.Recipes
             foreach (Item ingredient in toCalc)
             {
                 Quality += ingredient.Quality;
-                RedAmount += (ingredient.CraftingTypes & Item.CraftingType.Red) != 0 ? 1 * ingredient.CraftingValue : 0;
-                BlueAmount += (ingredient.CraftingTypes & Item.CraftingType.Blue) != 0 ? 1 * ingredient.CraftingValue : 0;
-                YellowAmount += (ingredient.CraftingTypes & Item.CraftingType.Yellow) != 0 ? 1 * ingredient.CraftingValue : 0;
-                PurpleAmount += (ingredient.CraftingTypes & Item.CraftingType.Purple) != 0 ? 1 * ingredient.CraftingValue : 0;
+                RedAmount += (ingredient.CraftingTypes & Item.CraftingType.Red) != 0 ? ingredient.CraftingValue : 0;
+                BlueAmount += (ingredient.CraftingTypes & Item.CraftingType.Blue) != 0 ? ingredient.CraftingValue : 0;
+                YellowAmount += (ingredient.CraftingTypes & Item.CraftingType.Yellow) != 0 ? ingredient.CraftingValue : 0;
+                PurpleAmount += (ingredient.CraftingTypes & Item.CraftingType.Purple) != 0 ? ingredient.CraftingValue : 0;
 
             }
             Quality /= toCalc.Count + FailedIngredients.Count;
@@ -58,10 +58,10 @@ namespace Synthesis.Recipes
             Ingredients.Add(ingredient);
 
             Quality += ingredient.Quality;
-            RedAmount += (ingredient.CraftingTypes & Item.CraftingType.Red) != 0 ? 1 * ingredient.CraftingValue : 0;
-            BlueAmount += (ingredient.CraftingTypes & Item.CraftingType.Blue) != 0 ? 1 * ingredient.CraftingValue : 0;
-            YellowAmount += (ingredient.CraftingTypes & Item.CraftingType.Yellow) != 0 ? 1 * ingredient.CraftingValue : 0;
-            PurpleAmount += (ingredient.CraftingTypes & Item.CraftingType.Purple) != 0 ? 1 * ingredient.CraftingValue : 0;
+            RedAmount += (ingredient.CraftingTypes & Item.CraftingType.Red) != 0 ? ingredient.CraftingValue : 0;
+            BlueAmount += (ingredient.CraftingTypes & Item.CraftingType.Blue) != 0 ? ingredient.CraftingValue : 0;
+            YellowAmount += (ingredient.CraftingTypes & Item.CraftingType.Yellow) != 0 ? ingredient.CraftingValue : 0;
+            PurpleAmount += (ingredient.CraftingTypes & Item.CraftingType.Purple) != 0 ? ingredient.CraftingValue : 0;
 
             Quality = Math.DivRem(Quality, Ingredients.Count + FailedIngredients.Count, out qualityRemainder);
         }
