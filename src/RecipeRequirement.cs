@@ -47,7 +47,7 @@ namespace Synthesis.Recipes
                 && !(MinimumTraits > item.Traits.Count)
                 && !(MaximumTraits < item.Traits.Count)
                 && (!HasAffixTrait || item.AffixTrait != null)
-                && (equipmentCategoryRequirement == 0 || ((item as Equipment)!= null && (equipmentCategoryRequirement & (item as Equipment).Category) != 0));
+                && (equipmentCategoryRequirement == 0 || (item is Equipment equipment && (equipmentCategoryRequirement & equipment.Category) != 0));
         }
 
         public List<Item> ReturnOnlyMatches(List<Item> items)
