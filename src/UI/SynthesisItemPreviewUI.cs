@@ -32,8 +32,9 @@ namespace Synthesis.Recipes.UI
 
             for (int i = 0; i < itemInherentElements.Count; ++i)
             {
-                itemInherentElements[i].gameObject.SetActive(i < synthesisItem.Recipe.InherentTraits.Count);
-                if (i >= synthesisItem.Recipe.InherentTraits.Count)
+                bool hasOption = i < synthesisItem.Recipe.InherentTraits.Count;
+                itemInherentElements[i].gameObject.SetActive(hasOption);
+                if (!hasOption)
                     continue;
                 int colorValue = 0;
                 if (synthesisItem.Recipe.InherentTraits[i].RequiredCraftingType == Item.CraftingType.Red)
