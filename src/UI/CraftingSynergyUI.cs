@@ -65,13 +65,13 @@ namespace Synthesis.Recipes.UI
             for (int i = 0; i < unusedIngredients.Count; i++)
             {
                 GameObject newGO = Instantiate(ingredientElementPrefab, ingredientElementParent);
-                Item copyItem = unusedIngredients[i];
-                newGO.GetComponent<IngredientElementForSynergy>().SetUI(copyItem);
-                Button holdButton = newGO.GetComponentInChildren<Button>();
-                holdButton.onClick.AddListener(() =>
+                Item ingredient = unusedIngredients[i];
+                newGO.GetComponent<IngredientElementForSynergy>().SetUI(ingredient);
+                Button button = newGO.GetComponentInChildren<Button>();
+                button.onClick.AddListener(() =>
                 {
-                    AddItem(copyItem);
-                    holdButton.enabled = false;
+                    AddItem(ingredient);
+                    button.enabled = false;
                 });
             }
         }
