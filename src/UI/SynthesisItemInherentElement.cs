@@ -27,12 +27,12 @@ namespace Synthesis.Recipes.UI
 
         public void SetUI(Recipe.InherentTraitOption traitOption, int traitValue)
         {
-            int color = 0;
-            if (traitOption.RequiredCraftingType == Item.CraftingType.Blue) color = 1;
-            if (traitOption.RequiredCraftingType == Item.CraftingType.Yellow) color = 2;
-            if (traitOption.RequiredCraftingType == Item.CraftingType.Purple) color = 3;
+            int colorIndex = 0;
+            if (traitOption.RequiredCraftingType == Item.CraftingType.Blue) colorIndex = 1;
+            if (traitOption.RequiredCraftingType == Item.CraftingType.Yellow) colorIndex = 2;
+            if (traitOption.RequiredCraftingType == Item.CraftingType.Purple) colorIndex = 3;
 
-            bar.color = BarColors[color];
+            bar.color = BarColors[colorIndex];
 
             bar.fillAmount = 0;
             nextValueField.text = "0";
