@@ -103,10 +103,10 @@ namespace Synthesis.Recipes.UI
             if (Input.GetKeyDown(KeyCode.Return))
             {
                 currentItem.Ingredients.AddRange(currentItem.FailedIngredients);
-                foreach (Item i in currentItem.Ingredients)
+                foreach (Item ingredient in currentItem.Ingredients)
                 {
-                    Inventory.InventoryObject.Instance.ItemsInInventory.Remove(i);
-                    Destroy(i);
+                    Inventory.InventoryObject.Instance.ItemsInInventory.Remove(ingredient);
+                    Destroy(ingredient);
                 }
 
                 AdventureParty.PlayerParty.Instance.Rest(recipe.HoursSpent);
