@@ -36,13 +36,13 @@ namespace Synthesis.Recipes.CraftingAbilities
         }
 
 
-        private void ItemSelectCallback(InventoryItemElement item)
+        private void ItemSelectCallback(InventoryItemElement itemElement)
         {
             Destroy(instance);
 
             instance = Instantiate(inherentSelectUI, parentForNewUI);
 
-            instance.GetComponentInChildren<ItemDetailUI>().SetUI(item.TargetInventoryItem);
+            instance.GetComponentInChildren<ItemDetailUI>().SetUI(itemElement.TargetInventoryItem);
             TraitUIElement[] elements = instance.GetComponentsInChildren<TraitUIElement>();
 
             for (int i = 0; i < elements.Length; i++)

@@ -150,15 +150,15 @@ namespace Synthesis.Recipes.UI
 
 
 
-        public void SelectIngredient(InventoryItemElement item)
+        public void SelectIngredient(InventoryItemElement itemElement)
         {
-            if (selectedIngredients.Contains(item.TargetInventoryItem))
+            if (selectedIngredients.Contains(itemElement.TargetInventoryItem))
             {
-                int categoryIndex = selectedIngredientCategoryIndices[item.TargetInventoryItem];
-                selectedIngredients.Remove(item.TargetInventoryItem);
+                int categoryIndex = selectedIngredientCategoryIndices[itemElement.TargetInventoryItem];
+                selectedIngredients.Remove(itemElement.TargetInventoryItem);
                 selectedIngredientCategories[categoryIndex]--;
-                SynthesisItem.Ingredients.Remove(item.TargetInventoryItem);
-                item.Toggle();
+                SynthesisItem.Ingredients.Remove(itemElement.TargetInventoryItem);
+                itemElement.Toggle();
                 toggles[categoryIndex].UpdateText(selectedIngredientCategories[categoryIndex], recipe.Requirements[categoryIndex].Quantity);
                 return;
             }
@@ -173,12 +173,12 @@ namespace Synthesis.Recipes.UI
             {
                 selectedIngredientCategories.Add(currentCategoryIndex, 0);
             }
-            item.Toggle();
+            itemElement.Toggle();
             selectedIngredientCategories[currentCategoryIndex]++;
             toggles[currentCategoryIndex].UpdateText(selectedIngredientCategories[currentCategoryIndex], recipe.Requirements[currentCategoryIndex].Quantity);
-            selectedIngredients.Add(item.TargetInventoryItem);
-            selectedIngredientCategoryIndices[item.TargetInventoryItem] = currentCategoryIndex;
-            SynthesisItem.Ingredients.Add(item.TargetInventoryItem);
+            selectedIngredients.Add(itemElement.TargetInventoryItem);
+            selectedIngredientCategoryIndices[itemElement.TargetInventoryItem] = currentCategoryIndex;
+            SynthesisItem.Ingredients.Add(itemElement.TargetInventoryItem);
             int total = 0;
             foreach(Recipe.RequirementPair requirement in recipe.Requirements)
             {
@@ -193,10 +193,10 @@ namespace Synthesis.Recipes.UI
 
         }
 
-        public void InspectIngredient(InventoryItemElement item)
+        public void InspectIngredient(InventoryItemElement itemElement)
         {
-            SynthesisItem.Calculate(item.TargetInventoryItem);
-            ingredientDetail.SetUI(item.TargetInventoryItem);
+            SynthesisItem.Calculate(itemElement.TargetInventoryItem);
+            ingredientDetail.SetUI(itemElement.TargetInventoryItem);
             targetItemPreview.SetUI(SynthesisItem);
         }
     }

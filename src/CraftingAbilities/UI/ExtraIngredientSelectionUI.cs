@@ -88,9 +88,9 @@ namespace Synthesis.Recipes.CraftingAbilities.UI
             }
         }
 
-        public void InspectIngredient(InventoryItemElement item)
+        public void InspectIngredient(InventoryItemElement itemElement)
         {
-            detailUI.SetUI(item.TargetInventoryItem);
+            detailUI.SetUI(itemElement.TargetInventoryItem);
         }
     }
 }
